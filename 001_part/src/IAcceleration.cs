@@ -1,0 +1,7 @@
+internal interface IAcceleration
+{
+	/// <summary>
+	/// Read-only acceleration.
+	/// </summary>
+	float acceleration { get; }
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Returns a ServiceHandle with no arguments.
+/// </summary>
+internal interface IBehaviourProvider
+{
+	ServiceHandle GetHandle();
+}

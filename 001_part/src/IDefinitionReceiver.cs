@@ -1,0 +1,7 @@
+internal interface IDefinitionReceiver
+{
+	/// <summary>
+	/// Receives a UnitDefinition to configure itself from.
+	/// </summary>
+	void ApplyDefinition(UnitDefinition definition);
+}

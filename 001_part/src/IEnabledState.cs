@@ -1,0 +1,7 @@
+internal interface IEnabledState
+{
+	/// <summary>
+	/// Read-only enabled flag.
+	/// </summary>
+	bool isEnabled { get; }
+}

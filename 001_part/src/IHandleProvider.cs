@@ -1,0 +1,7 @@
+internal interface IHandleProvider
+{
+    /// <summary>
+    /// Exposes a ServiceHandle.
+    /// </summary>
+    ServiceHandle GetHandle();
+}

@@ -1,0 +1,8 @@
+internal interface IIndexValue
+{
+	/// <summary>
+	/// Mutable int index.
+	/// </summary>
+	int GetIndex();
+	void SetIndex(int index);
+}

@@ -1,0 +1,8 @@
+internal interface IIntCommands
+{
+	/// <summary>
+	/// Step and mode are applied as ints.
+	/// </summary>
+	void ApplyStep(int step);
+	void ApplyMode(int mode);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Returns one ItemCategory with no arguments.
+/// </summary>
+internal interface IItemCategoryProvider
+{
+	ItemCategory GetCategory();
+}

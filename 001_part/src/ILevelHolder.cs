@@ -1,0 +1,7 @@
+internal interface ILevelHolder
+{
+	/// <summary>
+	/// Read-only level.
+	/// </summary>
+	int level { get; }
+}

@@ -1,0 +1,8 @@
+internal interface IMultiplierValue
+{
+	/// <summary>
+	/// Mutable multiplier.
+	/// </summary>
+	float GetMultiplier();
+	void SetMultiplier(float value);
+}

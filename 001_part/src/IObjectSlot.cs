@@ -1,0 +1,8 @@
+internal interface IObjectSlot
+{
+	/// <summary>
+	/// Mutable GameObject slot.
+	/// </summary>
+	UnityEngine.GameObject GetObject();
+	void SetObject(UnityEngine.GameObject value);
+}

@@ -1,0 +1,7 @@
+/// <summary>
+/// Returns a qq with no arguments.
+/// </summary>
+internal interface IPlatoonProvider
+{
+	qq GetPlatoon();
+}

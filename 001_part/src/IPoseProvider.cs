@@ -1,0 +1,11 @@
+using UnityEngine;
+
+/// <summary>
+/// Position and rotation come from separate calls.
+/// </summary>
+internal interface IPoseProvider
+{
+	Vector3 GetPosition();
+
+	Quaternion GetRotation();
+}

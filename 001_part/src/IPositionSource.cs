@@ -1,0 +1,7 @@
+internal interface IPositionSource
+{
+	/// <summary>
+	/// Position in world space.
+	/// </summary>
+	UnityEngine.Vector3 GetPosition();
+}

@@ -1,0 +1,8 @@
+internal interface IRangeValue
+{
+	/// <summary>
+	/// Setter and getter for one range value.
+	/// </summary>
+	void SetRange(float range);
+	float GetRange();
+}

@@ -1,0 +1,8 @@
+internal interface IRatioValue
+{
+	/// <summary>
+	/// Mutable ratio.
+	/// </summary>
+	float GetRatio();
+	void SetRatio(float ratio);
+}

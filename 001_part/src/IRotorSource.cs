@@ -1,0 +1,7 @@
+/// <summary>
+/// Rotor data, read-only through this interface.
+/// </summary>
+internal interface IRotorSource
+{
+	ayv rotorData { get; }
+}

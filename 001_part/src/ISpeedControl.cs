@@ -1,0 +1,7 @@
+internal interface ISpeedControl
+{
+	/// <summary>
+	/// Writable speed value.
+	/// </summary>
+	float speed { get; set; }
+}

@@ -1,0 +1,7 @@
+internal interface ISteering
+{
+	/// <summary>
+	/// Mutable steering angle.
+	/// </summary>
+	float steeringAngle { get; set; }
+}

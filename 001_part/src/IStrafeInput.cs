@@ -1,0 +1,7 @@
+/// <summary>
+/// Strafe acceleration, read-only through this interface.
+/// </summary>
+internal interface IStrafeInput
+{
+	float strafeAcceleration { get; }
+}

@@ -1,0 +1,7 @@
+internal interface IStringProvider
+{
+	/// <summary>
+	/// Read-only text.
+	/// </summary>
+	string GetText();
+}

@@ -1,0 +1,8 @@
+internal interface IStringValue
+{
+	/// <summary>
+	/// Mutable string.
+	/// </summary>
+	string GetValue();
+	void SetValue(string value);
+}

@@ -1,0 +1,7 @@
+internal interface IStyleTarget
+{
+	/// <summary>
+	/// Applies a StyleKind.
+	/// </summary>
+	void SetStyle(StyleKind style);
+}

@@ -1,0 +1,8 @@
+/// <summary>
+/// The default value is ButtonClick.
+/// </summary>
+internal enum InputEventKind
+{
+	ButtonClick,
+	Command
+}

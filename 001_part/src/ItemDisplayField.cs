@@ -1,0 +1,20 @@
+/// <summary>
+/// Values run from 0 to 12 with no gaps. LOCKED is 0, so it is also the value of an unassigned
+/// field.
+/// </summary>
+internal enum ItemDisplayField
+{
+	LOCKED = 0,
+	BONUS_CRATE_QUANTITY = 1,
+	BONUS_SEASON_XP_MULTIPLIER = 2,
+	BONUS_CRATE_QUANTITY_STRING = 3,
+	BONUS_SEASON_XP_MULTIPLIER_STRING = 4,
+	TITLE = 5,
+	DESCRIPTION = 6,
+	RULES = 7,
+	DETAILS_IMAGE = 8,
+	DETAILS_IMAGE_OFF = 9,
+	DETAILS_TOP_IMAGE = 10,
+	GAME_MODE = 11,
+	FIRST_VICTORY_BONUS = 12
+}

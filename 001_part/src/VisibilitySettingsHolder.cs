@@ -1,0 +1,7 @@
+/// <summary>
+/// Holds the visibility optimisation settings as one shared reference.
+/// </summary>
+internal sealed class VisibilitySettingsHolder
+{
+    public OptimizationsOnVisibilitySettings visibilitySettings;
+}
