@@ -104,7 +104,7 @@ internal sealed class HealCubesBonusEngine : dpf, IInitialize, IWaitForFramework
     protected override void ProcessHealCubesBonusRequest(Dictionary<int, Dictionary<uint, uint>> healedCubes)
     {
         m_healCubesRequest.ttn(healedCubes);
-        NetworkSender.__ne20efba6a80cdb7faa37536f(RCNetwork.Events.NetworkEvent.HealCubesBonusRequest, m_healCubesRequest);
+        NetworkSender.SendEventToServer(RCNetwork.Events.NetworkEvent.HealCubesBonusRequest, m_healCubesRequest);
         // The dictionary is cleared only after the request is sent, so the sender receives the
         // full data.
         healedCubes.Clear();

@@ -90,7 +90,7 @@ internal sealed class OverheatEngine : INodesEngine, ITickable, IQueryableNodeEn
                     // Drain scales with frame time and never goes below zero; with gauge 0.5, rate
                     // 2 and 0.1 s, it ends at 0.3.
                     _heatGauge.__ne9c0cf7ab1cf2cedf7668964(Math.Max(0f, _heatGauge.__nf688cbfb0447f93440dd1ee9() - weaponNode.abtc.__n1ee17263c970bbd773bcb60d() * Time.deltaTime));
-                    Fabric.EventManager.Instance.SetParameter(StringTable.feq(175702810), StringTable.feq(175702797), 1f - _heatGauge.__n763431974ea7a92494e1a79a(), (GameObject)null);
+                    Fabric.EventManager.Instance.SetParameter(StringTable.GetString(175702810), StringTable.GetString(175702797), 1f - _heatGauge.__n763431974ea7a92494e1a79a(), (GameObject)null);
                 }
                 else
                 {

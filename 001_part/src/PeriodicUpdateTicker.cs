@@ -15,7 +15,7 @@ internal sealed class PeriodicUpdateTicker : ITickable
     /// </summary>
     public void Tick(float deltaSec)
     {
-        if ((int)_controller.__n379ef34bf9106d15bd265580() != 0 && GameStateService.vmk().vmm(StringTable.feq(175642176)))
+        if ((int)_controller.__n379ef34bf9106d15bd265580() != 0 && GameStateService.vmk().vmm(StringTable.GetString(175642176)))
         {
             _controller.__n734a6764ce5cc07d6e19bcfa();
         }

@@ -34,15 +34,15 @@ internal sealed class ProfanityFilter : IInitialize, IWaitForFrameworkDestructio
     /// </summary>
     public void LoadDictionary(string language)
     {
-        if (language == StringTable.feq(175665534))
+        if (language == StringTable.GetString(175665534))
         {
-            language = StringTable.feq(175685023);
+            language = StringTable.GetString(175685023);
         }
-        string path = StringTable.feq(175685005) + language + StringTable.feq(175685109) + language;
+        string path = StringTable.GetString(175685005) + language + StringTable.GetString(175685109) + language;
         TextAsset leetTextAsset = Resources.Load<TextAsset>(path);
-        path = StringTable.feq(175685005) + language + StringTable.feq(175685088) + language;
+        path = StringTable.GetString(175685005) + language + StringTable.GetString(175685088) + language;
         TextAsset wildCardTextAsset = Resources.Load<TextAsset>(path);
-        path = StringTable.feq(175685005) + language + StringTable.feq(175685087) + language;
+        path = StringTable.GetString(175685005) + language + StringTable.GetString(175685087) + language;
         TextAsset wordsTextAsset = Resources.Load<TextAsset>(path);
 
         // All three assets are required; a missing one leaves FilterText returning its input
@@ -55,7 +55,7 @@ internal sealed class ProfanityFilter : IInitialize, IWaitForFrameworkDestructio
         }
         else
         {
-            Utility.Console.Log(StringTable.feq(175685066));
+            Utility.Console.Log(StringTable.GetString(175685066));
         }
 
         // Set on both the success and failure paths, so IsDictionaryReady means loading was tried,
@@ -365,7 +365,7 @@ internal sealed class ProfanityFilter : IInitialize, IWaitForFrameworkDestructio
         }
 
         if (trimChar == '\0')
-            returnSentence = returnSentence.Replace(StringTable.feq(175684638), string.Empty);
+            returnSentence = returnSentence.Replace(StringTable.GetString(175684638), string.Empty);
 
         return returnSentence;
     }

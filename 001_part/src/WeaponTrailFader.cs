@@ -154,7 +154,7 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
                 {
                     material.shader = pair.Value;
                 }
-                material.SetFloat(StringTable.feq(175702921), 0f);
+                material.SetFloat(StringTable.GetString(175702921), 0f);
             }
         }
         _fadeStates[weaponId] = FadeState.None;
@@ -257,7 +257,7 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
             float progress = 1f - remainingTime / totalDuration;
             foreach (KeyValuePair<Material, Shader> pair in shaders)
             {
-                pair.Key.SetFloat(StringTable.feq(175702921), progress);
+                pair.Key.SetFloat(StringTable.GetString(175702921), progress);
             }
             yield return null;
         }
@@ -287,7 +287,7 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
                 float progress = Mathf.Clamp01(1f - remainingTime / totalDuration);
                 foreach (KeyValuePair<Material, Shader> pair in shaders)
                 {
-                    pair.Key.SetFloat(StringTable.feq(175702921), progress);
+                    pair.Key.SetFloat(StringTable.GetString(175702921), progress);
                 }
                 yield return null;
             }
@@ -316,7 +316,7 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
             foreach (KeyValuePair<Material, Shader> pair in shaders)
             {
                 // Unlike the second half, this value is not clamped.
-                pair.Key.SetFloat(StringTable.feq(175702921), remainingTime / totalDuration);
+                pair.Key.SetFloat(StringTable.GetString(175702921), remainingTime / totalDuration);
             }
             yield return null;
         }
@@ -382,7 +382,7 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
                 float progress = Mathf.Clamp01(remainingTime / totalDuration);
                 foreach (KeyValuePair<Material, Shader> pair in shaders)
                 {
-                    pair.Key.SetFloat(StringTable.feq(175702921), progress);
+                    pair.Key.SetFloat(StringTable.GetString(175702921), progress);
                 }
                 yield return null;
             }

@@ -1,0 +1,8 @@
+namespace ChatServiceLayer.Photon
+{
+    internal enum ChatEventCode : byte
+    {
+        ChatMessage = 1,
+        PrivateChatMessage = 2
+    }
+}

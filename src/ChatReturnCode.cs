@@ -1,0 +1,7 @@
+namespace ChatServiceLayer.Photon
+{
+    internal enum ChatReturnCode : short
+    {
+        Ok = 0
+    }
+}

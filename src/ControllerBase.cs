@@ -1,0 +1,12 @@
+internal abstract class ControllerBase
+{
+    internal virtual void Subscribe()
+    {
+    }
+
+    internal virtual void Unsubscribe()
+    {
+    }
+
+    internal abstract bool IsModalScreen(GuiScreens screen);
+}

@@ -1,0 +1,4 @@
+internal sealed class CubeData
+{
+    public CubeTypeID cubeType;
+}

@@ -1,0 +1,4 @@
+internal sealed class CubeTypeData
+{
+    public string nameStrKey;
+}

@@ -1,0 +1,9 @@
+internal struct CubeTypeID
+{
+    public uint ID;
+
+    public CubeTypeID(uint id)
+    {
+        ID = id;
+    }
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+
+internal sealed class DigitalInputState : MonoBehaviour
+{
+    public Vector4 digitalInput;
+}

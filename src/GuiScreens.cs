@@ -1,0 +1,8 @@
+internal enum GuiScreens
+{
+    WorldSwitchLoading,
+    BuildMode,
+    Garage,
+    MothershipTutorialScreen,
+    GenericPopUp
+}

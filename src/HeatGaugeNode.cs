@@ -1,0 +1,6 @@
+using Svelto.ECS;
+
+internal sealed class HeatGaugeNode : NodeWithID
+{
+    public HeatGauge agsi;
+}

@@ -1,0 +1,7 @@
+namespace Simulation.SinglePlayer
+{
+    internal interface IAiBotIdComponent
+    {
+        int playerId { get; }
+    }
+}

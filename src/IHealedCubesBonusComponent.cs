@@ -1,0 +1,9 @@
+using System.Collections.Generic;
+
+namespace Simulation.SinglePlayer
+{
+    internal interface IHealedCubesBonusComponent
+    {
+        Dictionary<int, Dictionary<uint, uint>> cachedDestroyedCubes { get; }
+    }
+}

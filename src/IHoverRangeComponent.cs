@@ -1,0 +1,7 @@
+namespace Simulation.Hardware.Movement.Hovers
+{
+    internal interface IHoverRangeComponent
+    {
+        bool inRange { get; }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Simulation.Hardware
+{
+    internal interface IMachineFunctionalComponent
+    {
+        bool functionalsEnabled { get; }
+    }
+}

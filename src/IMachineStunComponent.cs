@@ -1,0 +1,7 @@
+namespace Simulation
+{
+    internal interface IMachineStunComponent
+    {
+        bool stunned { get; }
+    }
+}

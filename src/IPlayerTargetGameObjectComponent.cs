@@ -1,0 +1,4 @@
+internal interface IPlayerTargetGameObjectComponent
+{
+	int playerId { get; }
+}

@@ -1,0 +1,9 @@
+using UnityEngine;
+
+namespace Simulation.Hardware.Movement.Hovers
+{
+    internal interface IRigidbodyComponent
+    {
+        Rigidbody rb { get; }
+    }
+}

@@ -1,0 +1,10 @@
+internal sealed class JobContext
+{
+    public readonly JobBase job;
+    public bool running;
+
+    public JobContext(JobBase job)
+    {
+        this.job = job;
+    }
+}

@@ -1,0 +1,4 @@
+internal sealed class MachineData
+{
+    public MachineModel model;
+}

@@ -1,0 +1,9 @@
+namespace RCNetwork.Events
+{
+    internal enum NetworkEvent
+    {
+        TestConnection,
+        HealCubesBonusRequest,
+        HealSelf
+    }
+}

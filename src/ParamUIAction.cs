@@ -1,0 +1,9 @@
+internal enum ParamUIAction
+{
+    Open,
+    Clicked,
+    KeyPress,
+    RemoveClicked,
+    EmptyCart,
+    Search
+}

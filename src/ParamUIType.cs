@@ -1,0 +1,10 @@
+internal enum ParamUIType
+{
+    Screen,
+    Button,
+    Tab,
+    Key,
+    Category,
+    Cube,
+    Robot
+}

@@ -1,0 +1,6 @@
+using Svelto.ECS;
+
+internal sealed class PlayerTargetNode : NodeWithID
+{
+    public IPlayerTargetGameObjectComponent playerTargetGameObjectComponent;
+}

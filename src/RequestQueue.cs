@@ -1,0 +1,6 @@
+using System.Collections.Generic;
+using Svelto.ServiceLayer;
+
+internal sealed class RequestQueue : Queue<IServiceRequest>
+{
+}

@@ -1,0 +1,7 @@
+using Simulation;
+using Svelto.ECS;
+
+internal sealed class StunStatusNode : NodeWithID
+{
+    public IMachineStunComponent ijr;
+}

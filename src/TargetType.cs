@@ -1,0 +1,7 @@
+namespace Simulation.Hardware.Weapons
+{
+    internal enum TargetType
+    {
+        Player
+    }
+}

@@ -1,0 +1,4 @@
+internal sealed class ViewAddedMessage
+{
+    public ViewData tgr;
+}

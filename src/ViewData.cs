@@ -1,0 +1,9 @@
+using Svelto.DataStructures;
+using UnityEngine;
+
+internal sealed class ViewData
+{
+    public int aipg;
+    public FasterList<Renderer> aipf;
+    public GameObject aioz;
+}

@@ -1,0 +1,4 @@
+internal sealed class ViewRemovedMessage
+{
+    public int apgp;
+}

@@ -1,0 +1,6 @@
+internal struct WeaponFireEvent
+{
+    public bool rwr;
+    public int rws;
+    public float rwt;
+}
