@@ -39,8 +39,14 @@ namespace Svelto.IoC
             return new Binder<TContract>(this);
         }
 
+        /// <summary>A bound contract resolves to its binding; any other type is created and injected.</summary>
         public T Build<T>()
         {
+            Func<object> resolve;
+            if (_bindings.TryGetValue(typeof(T), out resolve))
+            {
+                return (T)resolve();
+            }
             object instance = Activator.CreateInstance(typeof(T), true);
             InjectInto(instance);
             return (T)instance;
