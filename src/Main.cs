@@ -26,6 +26,7 @@ internal sealed class Main : MonoBehaviour
         enginesRoot = new EnginesRoot();
         ticker = new UnityTicker();
         commandFactory = new CommandFactory(container);
+        AnalyticsEvents.InitialiseAnalytics("player", "dev", true);
 
         ServiceRequestFactory requestFactory = new ServiceRequestFactory();
         GameObjectFactory gameObjectFactory = new GameObjectFactory();
