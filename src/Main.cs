@@ -19,6 +19,7 @@ internal sealed class Main : MonoBehaviour
     internal ProfanityFilter profanityFilter;
     internal ChatClient chatClient;
     internal WeaponTrailFader weaponTrailFader;
+    internal CubeTooltipController cubeTooltipController;
 
     private void Awake()
     {
@@ -44,6 +45,9 @@ internal sealed class Main : MonoBehaviour
         container.Bind<WeaponEventBus>().AsSingle<WeaponEventBus>();
         container.Bind<WeaponViewProvider>().AsSingle<WeaponViewProvider>();
         container.Bind<WeaponVisibilityChecker>().AsSingle<WeaponVisibilityChecker>();
+        CubeTypeRegistry cubeTypes = new CubeTypeRegistry();
+        cubeTypes.SetTypeData(CubeTypeRegistry.ReadTypeData("Data/CubeTypes.json"));
+        container.Bind<ICubeTypeRegistry>().AsInstance(cubeTypes);
 
         AddEngine(new OverheatEngine());
         AddEngine(new PingContextFadeEngine());
@@ -51,6 +55,7 @@ internal sealed class Main : MonoBehaviour
         profanityFilter = container.Build<ProfanityFilter>();
         chatClient = container.Build<ChatClient>();
         weaponTrailFader = container.Build<WeaponTrailFader>();
+        cubeTooltipController = container.Build<CubeTooltipController>();
 
         MainThreadCaller.Init();
     }

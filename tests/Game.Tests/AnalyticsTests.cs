@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Linq;
 using DeltaDNA;
 using Svelto.DataStructures;
+using UnityEngine;
 using Xunit;
 
 public class AnalyticsTests
@@ -78,5 +79,46 @@ public class AnalyticsTests
         AnalyticsEvents.SendRobotUploaded(800u, second, first);
         AssertEvent(n, "robotPurchased", "robotCpu", 900u, "price", 50, "firstCategories", first, "secondCategories", second);
         AssertEvent(n + 1, "robotUploaded", "robotCpu", 800u, "firstCategories", second, "secondCategories", first);
+    }
+
+    [Fact]
+    public void TooltipAndCategoryClicksAreReportedWithTheScreenUntilDestruction()
+    {
+        Main main = TestGame.Start();
+        ScreenManager.SetCurrentScreen(GuiScreens.Garage);
+        CubeEventHub hub = main.container.Build<CubeEventHub>();
+        int n = AnalyticsSdk.Events.Count;
+        main.cubeTooltipController.ShowCubeNameTooltip(new CubeTypeID(2));
+        main.cubeTooltipController.HideCubeNameTooltip(new CubeTypeID(3));
+        main.cubeTooltipController.ClearTooltip();
+        hub.SelectCategory(CubeCategory.Driving);
+        AssertEvent(n, "uiInteraction", "action", "Clicked", "name", "Garage", "type", "Cube", "cubeId", "strCube2");
+        AssertEvent(n + 1, "uiInteraction", "action", "RemoveClicked", "name", "Garage", "type", "Cube", "cubeId", "strCube3");
+        AssertEvent(n + 2, "uiInteraction", "action", "EmptyCart", "name", "Garage", "type", "Cube", "cubeId", "");
+        AssertEvent(n + 3, "uiInteraction", "action", "Clicked", "name", "Garage", "type", "Category", "category", "Driving");
+        Object.Destroy(main.gameObject);
+        hub.SelectCategory(CubeCategory.Cosmetic);
+        Assert.Equal(n + 4, AnalyticsSdk.Events.Count);
+    }
+
+    [Fact]
+    public void CubeTypeRegistryAnswersFromTheShippedTypeData()
+    {
+        ICubeTypeRegistry types = TestGame.Start().container.Build<ICubeTypeRegistry>();
+        CubeTypeID hover = new CubeTypeID(2);
+        CubeTypeID fixedCube = new CubeTypeID(3);
+        Assert.Equal(new[] { 1u, 2u, 3u }, types.GetAllTypeIds().Select(types.ToRawId));
+        Assert.True(types.IsValidRawId(3));
+        Assert.False(types.IsValidRawId(4));
+        Assert.Equal(250, types.GetHitPoints(2));
+        Assert.Equal(2.5f, types.GetWeight(2));
+        Assert.Equal(40u, types.GetTypeValue(hover));
+        Assert.Equal(hover, types.GetTypeIdOf(new GameObject("Cube2")));
+        Assert.Same(types.GetItemDescriptorOf(hover), types.GetItemDescriptor(1));
+        Assert.Equal(ItemCategory.HoverBlade, types.GetItemDescriptorOf(hover).category);
+        Assert.Null(types.GetItemDescriptorOf(new CubeTypeID(1)));
+        Assert.True(types.IsBuildable(hover) && types.IsDestructible(hover));
+        Assert.False(types.IsBuildable(fixedCube) || types.IsDestructible(fixedCube));
+        Assert.Equal(BuildVisibility.Tutorial, types.GetVisibility(fixedCube));
     }
 }
