@@ -1,9 +1,13 @@
-using System;
+using RCNetwork.Events;
+using Svelto.IoC;
 
 internal sealed class AttackSenderService
 {
+    [Inject]
+    internal HealNetworkSender EventDispatcher { private get; set; }
+
     public void xvv(int jta, int jtb, int jtc, int jtd, int jte)
     {
-        throw new NotImplementedException();
+        EventDispatcher.SendEventToServer(NetworkEvent.PlayerAttack, new int[] { jta, jtb, jtc, jtd, jte });
     }
 }

@@ -37,6 +37,7 @@ internal sealed class Main : MonoBehaviour
         container.Bind<HitEventSource>().AsSingle<HitEventSource>();
         container.Bind<FrameScheduler>().AsSingle<FrameScheduler>();
         container.Bind<HealNetworkSender>().AsSingle<HealNetworkSender>();
+        container.Bind<GameServer>().AsSingle<GameServer>();
         container.Bind<AttackSenderService>().AsSingle<AttackSenderService>();
         container.Bind<TargetValidatorService>().AsSingle<TargetValidatorService>();
         container.Bind<ViewEventBus>().AsSingle<ViewEventBus>();

@@ -4,6 +4,7 @@ namespace RCNetwork.Events
     {
         TestConnection,
         HealCubesBonusRequest,
-        HealSelf
+        HealSelf,
+        PlayerAttack
     }
 }
