@@ -2,11 +2,12 @@ using System.Collections.Generic;
 
 internal sealed class HealCubesRequest
 {
-    public readonly Dictionary<int, Dictionary<uint, uint>> healedCubes = new Dictionary<int, Dictionary<uint, uint>>();
+    public Dictionary<int, Dictionary<uint, uint>> healedCubes;
 
     public void ttn(Dictionary<int, Dictionary<uint, uint>> healedCubes)
     {
-        this.healedCubes.Clear();
+        // A new copy each time, so what was sent before stays as it was.
+        this.healedCubes = new Dictionary<int, Dictionary<uint, uint>>();
         foreach (KeyValuePair<int, Dictionary<uint, uint>> player in healedCubes)
         {
             this.healedCubes.Add(player.Key, new Dictionary<uint, uint>(player.Value));

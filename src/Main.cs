@@ -19,6 +19,7 @@ internal sealed class Main : MonoBehaviour
     internal ProfanityFilter profanityFilter;
     internal ChatClient chatClient;
     internal WeaponTrailFader weaponTrailFader;
+    internal HealCubesBonusTicker healCubesBonusTicker;
 
     private void Awake()
     {
@@ -38,6 +39,7 @@ internal sealed class Main : MonoBehaviour
         container.Bind<FrameScheduler>().AsSingle<FrameScheduler>();
         container.Bind<HealNetworkSender>().AsSingle<HealNetworkSender>();
         container.Bind<GameServer>().AsSingle<GameServer>();
+        container.Bind<IWorldSwitchEvents>().AsSingle<WorldSwitching>();
         container.Bind<AttackSenderService>().AsSingle<AttackSenderService>();
         container.Bind<TargetValidatorService>().AsSingle<TargetValidatorService>();
         container.Bind<ViewEventBus>().AsSingle<ViewEventBus>();
@@ -47,10 +49,13 @@ internal sealed class Main : MonoBehaviour
 
         AddEngine(new OverheatEngine());
         AddEngine(new PingContextFadeEngine());
+        AddEngine(container.Build<HealCubesBonusEngine>());
 
         profanityFilter = container.Build<ProfanityFilter>();
         chatClient = container.Build<ChatClient>();
         weaponTrailFader = container.Build<WeaponTrailFader>();
+        healCubesBonusTicker = container.Build<HealCubesBonusTicker>();
+        ticker.Add(healCubesBonusTicker);
 
         MainThreadCaller.Init();
     }

@@ -2,10 +2,14 @@ using System;
 using System.Collections.Generic;
 using Svelto.DataStructures;
 using Svelto.ECS;
+using Svelto.IoC;
 
-internal abstract class dpf
+internal abstract class dpf : INodesEngine
 {
     protected readonly Dictionary<int, bgn> akkx = new Dictionary<int, bgn>();
+
+    [Inject]
+    internal FrameScheduler Scheduler { private get; set; }
 
     public abstract Type[] AcceptedNodes();
     public abstract void Add(INode node);
@@ -14,31 +18,66 @@ internal abstract class dpf
 
     protected void akld()
     {
-        throw new NotImplementedException();
+        // The scheduler can also trigger a send of every agent's cache, beside the timers in Tick.
+        Scheduler.Register(akli);
     }
 
     protected void akle()
     {
-        throw new NotImplementedException();
+        Scheduler.Unregister(akli);
     }
 
     protected void aklg(int playerId, FasterList<CubeInstance> hitCubes, Dictionary<int, Dictionary<uint, uint>> cachedHealTempData)
     {
-        throw new NotImplementedException();
+        for (int i = 0; i < hitCubes.Count; i++)
+        {
+            Dictionary<uint, uint> healsByType;
+            if (!cachedHealTempData.TryGetValue(playerId, out healsByType))
+            {
+                healsByType = new Dictionary<uint, uint>();
+                cachedHealTempData.Add(playerId, healsByType);
+            }
+            uint cubeTypeId = hitCubes[i].GetCubeData().cubeType.ID;
+            uint count;
+            healsByType.TryGetValue(cubeTypeId, out count);
+            healsByType[cubeTypeId] = count + 1;
+        }
     }
 
     protected void aklh(bgn cachedData)
     {
-        throw new NotImplementedException();
+        if (cachedData.unc().Count > 0)
+        {
+            ProcessHealCubesBonusRequest(cachedData.unc());
+        }
     }
 
     protected void aklj(bgn healData)
     {
-        throw new NotImplementedException();
+        healData.timer = 5f;
     }
 
     public void Tick(float deltaSec)
     {
-        throw new NotImplementedException();
+        foreach (bgn healData in akkx.Values)
+        {
+            if (healData.timer >= 0f)
+            {
+                healData.timer -= deltaSec;
+                // The timer goes negative here and stays idle until the next hit.
+                if (healData.timer <= 0f)
+                {
+                    aklh(healData);
+                }
+            }
+        }
+    }
+
+    private void akli()
+    {
+        foreach (bgn healData in akkx.Values)
+        {
+            aklh(healData);
+        }
     }
 }

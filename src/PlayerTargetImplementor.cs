@@ -1,0 +1,6 @@
+using UnityEngine;
+
+internal sealed class PlayerTargetImplementor : MonoBehaviour, IPlayerTargetGameObjectComponent
+{
+    public int playerId { get; set; }
+}
