@@ -20,6 +20,7 @@ internal sealed class Main : MonoBehaviour
     internal ChatClient chatClient;
     internal WeaponTrailFader weaponTrailFader;
     internal CubeTooltipController cubeTooltipController;
+    internal HealCubesBonusTicker healCubesBonusTicker;
 
     private void Awake()
     {
@@ -39,6 +40,8 @@ internal sealed class Main : MonoBehaviour
         container.Bind<HitEventSource>().AsSingle<HitEventSource>();
         container.Bind<FrameScheduler>().AsSingle<FrameScheduler>();
         container.Bind<HealNetworkSender>().AsSingle<HealNetworkSender>();
+        container.Bind<GameServer>().AsSingle<GameServer>();
+        container.Bind<IWorldSwitchEvents>().AsSingle<WorldSwitching>();
         container.Bind<AttackSenderService>().AsSingle<AttackSenderService>();
         container.Bind<TargetValidatorService>().AsSingle<TargetValidatorService>();
         container.Bind<ViewEventBus>().AsSingle<ViewEventBus>();
@@ -51,11 +54,14 @@ internal sealed class Main : MonoBehaviour
 
         AddEngine(new OverheatEngine());
         AddEngine(new PingContextFadeEngine());
+        AddEngine(container.Build<HealCubesBonusEngine>());
 
         profanityFilter = container.Build<ProfanityFilter>();
         chatClient = container.Build<ChatClient>();
         weaponTrailFader = container.Build<WeaponTrailFader>();
         cubeTooltipController = container.Build<CubeTooltipController>();
+        healCubesBonusTicker = container.Build<HealCubesBonusTicker>();
+        ticker.Add(healCubesBonusTicker);
 
         MainThreadCaller.Init();
     }
