@@ -1,12 +1,17 @@
+/// <summary>
+/// Starts full and is drained by the overheat engine; the normalised value is the value over the
+/// capacity.
+/// </summary>
 internal sealed class HeatGauge
 {
     private readonly float _capacity;
     private float _value;
-    private bool _overheating;
+    private bool _flag;
 
     public HeatGauge(float capacity)
     {
         _capacity = capacity;
+        _value = capacity;
     }
 
     public float __nf688cbfb0447f93440dd1ee9()
@@ -26,11 +31,11 @@ internal sealed class HeatGauge
 
     public void __n5b2724059d38e0909627f80a(bool value)
     {
-        _overheating = value;
+        _flag = value;
     }
 
-    public bool IsOverheating()
+    public bool GetFlag()
     {
-        return _overheating;
+        return _flag;
     }
 }

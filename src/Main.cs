@@ -19,6 +19,11 @@ internal sealed class Main : MonoBehaviour
     internal ProfanityFilter profanityFilter;
     internal ChatClient chatClient;
     internal WeaponTrailFader weaponTrailFader;
+    internal HeatGauge heatGauge;
+    internal WeaponImplementor playerWeapon;
+
+    internal const int HeatGaugeEntityId = 700;
+    internal const int PlayerWeaponEntityId = 701;
 
     private void Awake()
     {
@@ -50,6 +55,11 @@ internal sealed class Main : MonoBehaviour
         profanityFilter = container.Build<ProfanityFilter>();
         chatClient = container.Build<ChatClient>();
         weaponTrailFader = container.Build<WeaponTrailFader>();
+
+        heatGauge = new HeatGauge(1f);
+        enginesRoot.BuildEntity(HeatGaugeEntityId, new HeatGaugeEntityDescriptor(heatGauge));
+        playerWeapon = new GameObject("PlayerWeapon").AddComponent<WeaponImplementor>();
+        enginesRoot.BuildEntity(PlayerWeaponEntityId, new WeaponEntityDescriptor(playerWeapon));
 
         MainThreadCaller.Init();
     }
