@@ -21,6 +21,9 @@ internal sealed class Main : MonoBehaviour
     internal WeaponTrailFader weaponTrailFader;
     internal HeatGauge heatGauge;
     internal WeaponImplementor playerWeapon;
+    internal WeaponController weaponController;
+    internal MinimapController minimapController;
+    internal FadeableView minimapView;
 
     internal const int HeatGaugeEntityId = 700;
     internal const int PlayerWeaponEntityId = 701;
@@ -60,6 +63,14 @@ internal sealed class Main : MonoBehaviour
         enginesRoot.BuildEntity(HeatGaugeEntityId, new HeatGaugeEntityDescriptor(heatGauge));
         playerWeapon = new GameObject("PlayerWeapon").AddComponent<WeaponImplementor>();
         enginesRoot.BuildEntity(PlayerWeaponEntityId, new WeaponEntityDescriptor(playerWeapon));
+        weaponController = new WeaponController();
+        ticker.Add(new PeriodicUpdateTicker(weaponController));
+        GameStateService.vmk().SetState(StringTable.GetString(175642176));
+        GameObject minimap = new GameObject("Minimap");
+        minimapController = minimap.AddComponent<MinimapController>();
+        minimapView = minimap.AddComponent<FadeableView>();
+        enginesRoot.AddComponent(minimapController);
+        enginesRoot.AddComponent(minimapView);
 
         MainThreadCaller.Init();
     }

@@ -78,4 +78,19 @@ public class WeaponTests
         Assert.Equal(0f, cold.triggerState.__n1ee17263c970bbd773bcb60d());
         Assert.Equal(1.5f, trigger.__n1ee17263c970bbd773bcb60d());
     }
+
+    [Fact]
+    public void PeriodicUpdateTickerStepsOnlyWhenCheckAndGameStateHold()
+    {
+        Main main = TestGame.Start();
+        WeaponController controller = main.weaponController;
+        TestGame.RunFrames(1);
+        Assert.Equal(0, controller.steps);
+        controller.periodicCheck = 1;
+        TestGame.RunFrames(2);
+        Assert.Equal(2, controller.steps);
+        GameStateService.vmk().SetState("other");
+        TestGame.RunFrames(1);
+        Assert.Equal(2, controller.steps);
+    }
 }
