@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Simulation.Hardware.Weapons;
 using Svelto.DataStructures;
 using UnityEngine;
 using Xft;
@@ -77,6 +76,102 @@ public class WeaponTests
         Fire(trigger, true, 0.5f, Main.PlayerWeaponEntityId);
         Assert.Equal(0f, cold.triggerState.__n1ee17263c970bbd773bcb60d());
         Assert.Equal(1.5f, trigger.__n1ee17263c970bbd773bcb60d());
+    }
+
+    const int TargetId = 5;
+    const int WeaponId = 50;
+    static readonly string FloatName = StringTable.GetString(175702921);
+
+    static Material[] AddWeaponView(Main main)
+    {
+        GameObject root = new GameObject("Weapon");
+        MeshRenderer mesh = root.AddComponent<MeshRenderer>();
+        mesh.materials = new[] { new Material(Shader.Find("a")), new Material(Shader.Find("b")) };
+        root.AddComponent<TrailRenderer>();
+        root.AddComponent<ParticleSystemRenderer>();
+        root.AddComponent<UILabel>();
+        root.AddComponent<XWeaponTrail>();
+        root.AddComponent<HeadLightSwitch>();
+        main.container.Build<TargetValidatorService>().Register(TargetId, WeaponId);
+        main.container.Build<WeaponViewProvider>().Register(WeaponId, root);
+        main.container.Build<WeaponVisibilityChecker>().SetVisible(TargetId, true);
+        FasterList<Renderer> renderers = new FasterList<Renderer>();
+        renderers.Add(mesh);
+        main.container.Build<ViewEventBus>().RaiseViewAdded(new ViewAddedMessage { tgr = new ViewData { aipg = WeaponId, aipf = renderers, aioz = root } });
+        return mesh.materials;
+    }
+
+    static bool[] Effects()
+    {
+        GameObject root = GameObject.Find("Weapon");
+        return new[] { root.GetComponent<TrailRenderer>().enabled, root.GetComponent<ParticleSystemRenderer>().enabled, root.GetComponent<UILabel>().enabled, root.GetComponent<XWeaponTrail>().enabled, root.GetComponent<HeadLightSwitch>().enabled };
+    }
+
+    static List<Material> Show(Main main, Shader fadeShader)
+    {
+        List<Material> halfway = new List<Material>();
+        main.weaponTrailFader.ShowWeapon(1f, WeaponId, (material, id) =>
+        {
+            Assert.Equal(WeaponId, id);
+            material.shader = fadeShader;
+            halfway.Add(material);
+        });
+        return halfway;
+    }
+
+    [Fact]
+    public void WeaponTrailFaderFadesInAndHidingReversesIt()
+    {
+        Main main = TestGame.Start();
+        Material[] materials = AddWeaponView(main);
+        Shader a = materials[0].shader;
+        Shader fade = Shader.Find("fade");
+        List<Material> halfway = Show(main, fade);
+        TestGame.RunFrames(1);
+        Assert.All(Effects(), Assert.False);
+        Assert.Equal(0.04f, materials[1].GetFloat(FloatName), 4);
+        TestGame.RunFrames(20);
+        Assert.Equal(0.84f, materials[0].GetFloat(FloatName), 4);
+        TestGame.RunFrames(14);
+        Assert.Equal(materials, halfway);
+        Assert.Same(fade, materials[0].shader);
+        float before = materials[0].GetFloat(FloatName);
+        Assert.InRange(before, 0.2f, 0.5f);
+
+        main.weaponTrailFader.HideWeapon(1f, WeaponId);
+        TestGame.RunFrames(1);
+        Assert.True(materials[0].GetFloat(FloatName) < before);
+        Assert.Same(fade, materials[0].shader);
+        TestGame.RunFrames(50);
+        Assert.Same(a, materials[0].shader);
+        Assert.All(Effects(), Assert.True);
+        Assert.Equal(1, GameObject.Find("Weapon").GetComponent<TrailRenderer>().clearCount);
+        Assert.Equal(0f, materials[1].GetFloat(FloatName));
+    }
+
+    [Fact]
+    public void WeaponTrailFaderResetsAtOnceAndStopsForAnInvisibleWeapon()
+    {
+        Main main = TestGame.Start();
+        Material[] materials = AddWeaponView(main);
+        Shader b = materials[1].shader;
+        Show(main, Shader.Find("fade"));
+        TestGame.RunFrames(35);
+        main.container.Build<WeaponEventBus>().RaiseWeaponReset(TargetId);
+        Assert.Same(b, materials[1].shader);
+        Assert.All(Effects(), Assert.True);
+        Assert.Equal(0f, materials[1].GetFloat(FloatName));
+        TestGame.RunFrames(3);
+        Assert.Equal(0f, materials[1].GetFloat(FloatName));
+
+        List<Material> halfway = Show(main, Shader.Find("fade"));
+        TestGame.RunFrames(5);
+        float stopped = materials[0].GetFloat(FloatName);
+        main.container.Build<WeaponVisibilityChecker>().SetVisible(TargetId, false);
+        TestGame.RunFrames(40);
+        Assert.Empty(halfway);
+        Assert.Equal(stopped, materials[0].GetFloat(FloatName));
+        Assert.All(Effects(), Assert.False);
     }
 
     [Fact]
