@@ -48,6 +48,7 @@ internal sealed class Main : MonoBehaviour
         AddEngine(new PingContextFadeEngine());
 
         profanityFilter = container.Build<ProfanityFilter>();
+        profanityFilter.LoadDictionary(StringTable.GetString(175665534));
         chatClient = container.Build<ChatClient>();
         weaponTrailFader = container.Build<WeaponTrailFader>();
 
