@@ -65,6 +65,7 @@ internal sealed class Main : MonoBehaviour
         AddEngine(container.Build<HealCubesBonusEngine>());
 
         profanityFilter = container.Build<ProfanityFilter>();
+        profanityFilter.LoadDictionary(StringTable.GetString(175665534));
         chatClient = container.Build<ChatClient>();
         weaponTrailFader = container.Build<WeaponTrailFader>();
         cubeTooltipController = container.Build<CubeTooltipController>();
