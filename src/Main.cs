@@ -29,6 +29,11 @@ internal sealed class Main : MonoBehaviour
 
         ServiceRequestFactory requestFactory = new ServiceRequestFactory();
         GameObjectFactory gameObjectFactory = new GameObjectFactory();
+        requestFactory.Add<ItemsRequest, ItemsRequest>();
+        GameObject groundEffect = new GameObject(StringTable.GetString(175705597));
+        new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(groundEffect.transform);
+        new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(groundEffect.transform);
+        gameObjectFactory.RegisterPrefab(groundEffect, StringTable.GetString(175705597));
         container.Bind<IServiceRequestFactory>().AsInstance(requestFactory);
         container.Bind<IGameObjectFactory>().AsInstance(gameObjectFactory);
         container.Bind<InputService>().AsSingle<InputService>();
@@ -46,6 +51,8 @@ internal sealed class Main : MonoBehaviour
 
         AddEngine(new OverheatEngine());
         AddEngine(new PingContextFadeEngine());
+        AddEngine(container.Build<HoverEngine>());
+        AddEngine(container.Build<HoverEffectsEngine>());
 
         profanityFilter = container.Build<ProfanityFilter>();
         chatClient = container.Build<ChatClient>();
