@@ -40,6 +40,11 @@ internal sealed class Main : MonoBehaviour
 
         ServiceRequestFactory requestFactory = new ServiceRequestFactory();
         GameObjectFactory gameObjectFactory = new GameObjectFactory();
+        requestFactory.Add<ItemsRequest, ItemsRequest>();
+        GameObject groundEffect = new GameObject(StringTable.GetString(175705597));
+        new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(groundEffect.transform);
+        new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(groundEffect.transform);
+        gameObjectFactory.RegisterPrefab(groundEffect, StringTable.GetString(175705597));
         container.Bind<IServiceRequestFactory>().AsInstance(requestFactory);
         container.Bind<IGameObjectFactory>().AsInstance(gameObjectFactory);
         container.Bind<InputService>().AsSingle<InputService>();
@@ -63,6 +68,8 @@ internal sealed class Main : MonoBehaviour
         AddEngine(new OverheatEngine());
         AddEngine(new PingContextFadeEngine());
         AddEngine(container.Build<HealCubesBonusEngine>());
+        AddEngine(container.Build<HoverEngine>());
+        AddEngine(container.Build<HoverEffectsEngine>());
 
         profanityFilter = container.Build<ProfanityFilter>();
         profanityFilter.LoadDictionary(StringTable.GetString(175665534));
