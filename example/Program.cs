@@ -2,8 +2,8 @@ using System;
 using UnityEngine;
 
 /// <summary>
-/// The host's part: creates the start's GameObject, as the engine would, lays out the scene (a ground
-/// box and one hover machine with four blades) and runs the player loop for the number of frames given
+/// The host's part: lays out the scene (a ground box and one hover machine with four blades), creates
+/// the start's GameObject, as the engine would, and runs the player loop for the number of frames given
 /// (300 by default), printing the machine's height once a second.
 /// </summary>
 internal static class Program
@@ -11,8 +11,6 @@ internal static class Program
     private static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0]) : 300;
-        global::Main main = new GameObject("Main").AddComponent<global::Main>();
-
         GameObject ground = new GameObject("Ground");
         ground.layer = PhysicsLayers.Ground;
         BoxCollider box = ground.AddComponent<BoxCollider>();
@@ -22,16 +20,16 @@ internal static class Program
         GameObject machine = new GameObject("HoverMachine");
         machine.transform.position = new Vector3(0f, 3f, 0f);
         machine.AddComponent<Rigidbody>().mass = 1000f;
-        main.enginesRoot.BuildEntity(1, new HoverMachineEntityDescriptor(machine.AddComponent<HoverMachineImplementor>(), machine.AddComponent<DigitalInputState>()));
+        machine.AddComponent<HoverMachineImplementor>();
+        machine.AddComponent<DigitalInputState>();
         for (int i = 0; i < 4; i++)
         {
             GameObject blade = new GameObject("HoverBlade");
             blade.transform.SetParent(machine.transform);
             blade.transform.localPosition = new Vector3(i < 2 ? -1f : 1f, 0f, i % 2 == 0 ? -1.5f : 1.5f);
-            HoverBladeImplementor implementor = blade.AddComponent<HoverBladeImplementor>();
-            implementor.maxCarryMass = 200f;
-            main.enginesRoot.BuildEntityInGroup(2 + i, 1, new HoverBladeEntityDescriptor(implementor));
+            blade.AddComponent<HoverBladeImplementor>().maxCarryMass = 200f;
         }
+        new GameObject("Main").AddComponent<global::Main>();
 
         for (int frame = 1; frame <= frames; frame++)
         {

@@ -8,7 +8,8 @@ using UnityEngine;
 
 /// <summary>
 /// The start: the engine creates this component, and its Awake builds the composition root that
-/// creates the game's classes and sets them going. Destroying its GameObject destroys the framework.
+/// creates the game's classes and sets them going; its Start builds the scene's hover machines.
+/// Destroying its GameObject destroys the framework.
 /// </summary>
 internal sealed class Main : MonoBehaviour
 {
@@ -41,6 +42,7 @@ internal sealed class Main : MonoBehaviour
         ServiceRequestFactory requestFactory = new ServiceRequestFactory();
         GameObjectFactory gameObjectFactory = new GameObjectFactory();
         requestFactory.Add<ItemsRequest, ItemsRequest>();
+        requestFactory.Add<SetMachineModelRequest, SetMachineModelRequest>();
         GameObject groundEffect = new GameObject(StringTable.GetString(175705597));
         new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(groundEffect.transform);
         new GameObject("Particles").AddComponent<ParticleSystem>().transform.SetParent(groundEffect.transform);
@@ -93,6 +95,19 @@ internal sealed class Main : MonoBehaviour
         enginesRoot.AddComponent(minimapView);
 
         MainThreadCaller.Init();
+    }
+
+    private void Start()
+    {
+        foreach (HoverMachineImplementor machine in FindObjectsOfType<HoverMachineImplementor>())
+        {
+            int machineId = machine.gameObject.GetInstanceID();
+            enginesRoot.BuildEntity(machineId, new HoverMachineEntityDescriptor(machine, machine.GetComponent<DigitalInputState>()));
+            foreach (HoverBladeImplementor blade in machine.GetComponentsInChildren<HoverBladeImplementor>())
+            {
+                enginesRoot.BuildEntityInGroup(blade.gameObject.GetInstanceID(), machineId, new HoverBladeEntityDescriptor(blade));
+            }
+        }
     }
 
     private void AddEngine(object engine)

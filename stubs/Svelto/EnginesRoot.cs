@@ -14,7 +14,7 @@ namespace Svelto.ECS
     /// </summary>
     public sealed class EnginesRoot
     {
-        readonly List<object> _engines = new List<object>();
+        internal readonly List<object> _engines = new List<object>();
         readonly NodeDB _nodesDB = new NodeDB();
         readonly SharedGroupedStructNodesLists _sharedLists = new SharedGroupedStructNodesLists();
         readonly Dictionary<int, List<object>> _entities = new Dictionary<int, List<object>>();

@@ -11,6 +11,26 @@ namespace UnityEngine
 
         internal bool destroyed;
 
+        // Negative, as Unity's are for objects made at run time.
+        static int lastInstanceID;
+        readonly int instanceID = --lastInstanceID;
+
+        public int GetInstanceID() => instanceID;
+
+        // The active scene's components of type T.
+        public static T[] FindObjectsOfType<T>() where T : Object
+        {
+            var list = new List<T>();
+            foreach (GameObject go in GameObject.live)
+            {
+                if (go.activeInHierarchy)
+                {
+                    list.AddRange(go.GetComponents<T>());
+                }
+            }
+            return list.ToArray();
+        }
+
         public static void DontDestroyOnLoad(Object target)
         {
         }

@@ -10,37 +10,6 @@ public class HoverTests
     const float Ride = 1.6f;
     const float Fall = -9.81f * 0.02f;
 
-    static Main StartScene()
-    {
-        Main main = TestGame.Start();
-        GameObject ground = new GameObject("Ground");
-        ground.layer = PhysicsLayers.Ground;
-        BoxCollider box = ground.AddComponent<BoxCollider>();
-        box.center = new Vector3(0f, -0.5f, 0f);
-        box.size = new Vector3(1000f, 1f, 1000f);
-        return main;
-    }
-
-    // A machine of mass 1000 with four blades of carry 200 (ids id+1..id+4, grouped by id).
-    static HoverMachineImplementor Machine(Main main, int id, float x, float height, int blades = 4)
-    {
-        GameObject go = new GameObject("Machine");
-        go.transform.position = new Vector3(x, height, 0f);
-        go.AddComponent<Rigidbody>().mass = 1000f;
-        HoverMachineImplementor machine = go.AddComponent<HoverMachineImplementor>();
-        main.enginesRoot.BuildEntity(id, new HoverMachineEntityDescriptor(machine, go.AddComponent<DigitalInputState>()));
-        for (int i = 0; i < blades; i++)
-        {
-            GameObject blade = new GameObject("Blade");
-            blade.transform.SetParent(go.transform);
-            blade.transform.localPosition = new Vector3(i < 2 ? -1f : 1f, 0f, i % 2 == 0 ? -1f : 1f);
-            HoverBladeImplementor implementor = blade.AddComponent<HoverBladeImplementor>();
-            implementor.maxCarryMass = 200f;
-            main.enginesRoot.BuildEntityInGroup(id + 1 + i, id, new HoverBladeEntityDescriptor(implementor));
-        }
-        return machine;
-    }
-
     static void Input(HoverMachineImplementor machine, float x, float y, float z)
     {
         machine.GetComponent<DigitalInputState>().digitalInput = new Vector4(x, y, z, 0f);
@@ -49,12 +18,12 @@ public class HoverTests
     [Fact]
     public void HoverMachineSettlesAtItsRideHeight()
     {
-        Main main = StartScene();
+        Main main = TestGame.StartOnGround();
         HoverBladeItem blade = null;
         main.container.Build<IServiceRequestFactory>().Create<ItemsRequest>()
             .SetAnswer(new ServiceAnswer<ItemsAnswer>(answer => blade = (HoverBladeItem)answer.GetInventory()[ItemCategory.HoverBlade])).Execute();
         Assert.Equal(Ride, blade.MaxHeight() * 0.8f * 0.5f, 4);
-        Rigidbody body = Machine(main, 1, 0f, 3f).rb;
+        Rigidbody body = TestGame.HoverMachine(0f, 3f).rb;
         float lowest = 3f;
         for (int i = 0; i < 400; i++)
         {
@@ -69,14 +38,14 @@ public class HoverTests
     [Fact]
     public void HeightFactorFollowsItsBands()
     {
-        Main main = StartScene();
+        TestGame.StartOnGround();
         // Blade distance and the expected factor f: the lift is 2 f times the weight.
         float[] heights = { 0.55f, 1.35f, 3.05f, 5f, 10f };
         float[] factors = { 1.5f, 0.75f, -0.5f, 0f, 0f };
         HoverMachineImplementor[] machines = new HoverMachineImplementor[heights.Length];
         for (int i = 0; i < heights.Length; i++)
         {
-            machines[i] = Machine(main, 10 * (i + 1), 10f * i, heights[i]);
+            machines[i] = TestGame.HoverMachine(10f * i, heights[i]);
         }
         TestGame.RunFrames(1);
         for (int i = 0; i < heights.Length; i++)
@@ -88,11 +57,11 @@ public class HoverTests
     [Fact]
     public void NoForceWithAnEmptyGroupOrWhenStunnedOrDisabled()
     {
-        Main main = StartScene();
-        HoverMachineImplementor held = Machine(main, 10, 0f, Ride);
-        HoverMachineImplementor emptied = Machine(main, 20, 10f, Ride);
-        HoverMachineImplementor stunned = Machine(main, 30, 20f, Ride);
-        HoverMachineImplementor disabled = Machine(main, 40, 30f, Ride);
+        Main main = TestGame.StartOnGround();
+        HoverMachineImplementor held = TestGame.HoverMachine(0f, Ride);
+        HoverMachineImplementor emptied = TestGame.HoverMachine(10f, Ride);
+        HoverMachineImplementor stunned = TestGame.HoverMachine(20f, Ride);
+        HoverMachineImplementor disabled = TestGame.HoverMachine(30f, Ride);
         stunned.stunned = true;
         disabled.functionalsEnabled = false;
         foreach (HoverMachineImplementor machine in new[] { emptied, stunned, disabled })
@@ -102,9 +71,9 @@ public class HoverTests
         TestGame.RunFrames(1);
         Assert.Equal(0f, held.rb.velocity.y, 3);
         Assert.True(emptied.rb.velocity.y > 1f);
-        for (int id = 21; id <= 24; id++)
+        foreach (HoverBladeImplementor blade in emptied.GetComponentsInChildren<HoverBladeImplementor>())
         {
-            main.enginesRoot.DisableEntity(id);
+            main.enginesRoot.DisableEntity(blade.gameObject.GetInstanceID());
         }
         // Its last step asked for a climb at 1.6: driven now, it would not fall.
         emptied.rb.velocity = Vector3.zero;
@@ -125,13 +94,15 @@ public class HoverTests
     [Fact]
     public void InputMovesHeightThrustsAndDampsIdleAxes()
     {
-        Main main = StartScene();
+        Main main = TestGame.StartOnGround();
         InputService input = main.container.Build<InputService>();
-        HoverMachineImplementor body = Machine(main, 10, 0f, Ride);
         input.cameraControls = true;
-        HoverMachineImplementor camera = Machine(main, 20, 10f, Ride);
-        HoverMachineImplementor climber = Machine(main, 30, 20f, Ride);
-        HoverMachineImplementor airborne = Machine(main, 40, 30f, 20f);
+        // The local player's machine keeps its body's axes.
+        HoverMachineImplementor body = TestGame.HoverMachine(0f, Ride);
+        body.localPlayer = true;
+        HoverMachineImplementor camera = TestGame.HoverMachine(10f, Ride);
+        HoverMachineImplementor climber = TestGame.HoverMachine(20f, Ride);
+        HoverMachineImplementor airborne = TestGame.HoverMachine(30f, 20f);
         foreach (HoverMachineImplementor machine in new[] { body, camera })
         {
             // Turned so the body's forward is +x, the camera's +z; the body also slides sideways.
@@ -159,7 +130,7 @@ public class HoverTests
     [Fact]
     public void YawTorqueFadesPastTheTorqueLimit()
     {
-        Main main = StartScene();
+        TestGame.StartOnGround();
         // Spin before the step and the expected change: turn torque 4 * factor (1, 0.5, 0, and 1
         // against the spin) less the alignment resistance 1.6 * the spin past the limit of 2 / 2.
         float[] spins = { 0f, 2.25f, 3f, -3f };
@@ -167,7 +138,7 @@ public class HoverTests
         HoverMachineImplementor[] machines = new HoverMachineImplementor[spins.Length];
         for (int i = 0; i < spins.Length; i++)
         {
-            machines[i] = Machine(main, 10 * (i + 1), 10f * i, Ride);
+            machines[i] = TestGame.HoverMachine(10f * i, Ride);
             machines[i].rb.angularVelocity = new Vector3(0f, spins[i], 0f);
             Input(machines[i], 1f, 0f, 0f);
         }
@@ -181,8 +152,8 @@ public class HoverTests
     [Fact]
     public void EffectsSpinTiltAndPlaceTheGroundEffect()
     {
-        Main main = StartScene();
-        HoverMachineImplementor machine = Machine(main, 10, 5f, Ride);
+        TestGame.StartOnGround();
+        HoverMachineImplementor machine = TestGame.HoverMachine(5f, Ride);
         TestGame.RunFrames(50);
         GameObject effect = GameObject.Find(StringTable.GetString(175705597) + "(Clone)");
         HoverBladeImplementor blade = machine.GetComponentsInChildren<HoverBladeImplementor>()[0];
@@ -209,21 +180,21 @@ public class HoverTests
     [Fact]
     public void DisabledBladesLeaveBothGroupsAndRemovedMachinesStop()
     {
-        Main main = StartScene();
-        HoverMachineImplementor machine = Machine(main, 10, 0f, Ride);
+        Main main = TestGame.StartOnGround();
+        HoverMachineImplementor machine = TestGame.HoverMachine(0f, Ride);
         HoverBladeImplementor blade = machine.GetComponentsInChildren<HoverBladeImplementor>()[0];
         TestGame.RunFrames(1);
-        main.enginesRoot.DisableEntity(11);
+        main.enginesRoot.DisableEntity(blade.gameObject.GetInstanceID());
         blade.distanceToGround = -1f;
         float spin = blade.currentSpinRotation;
         TestGame.RunFrames(1);
         Assert.Equal(-1f, blade.distanceToGround);
         Assert.Equal(spin, blade.currentSpinRotation);
-        main.enginesRoot.EnableEntity(11);
+        main.enginesRoot.EnableEntity(blade.gameObject.GetInstanceID());
         TestGame.RunFrames(1);
         Assert.Equal(Ride, blade.distanceToGround, 1);
         Assert.True(blade.currentSpinRotation > spin);
-        main.enginesRoot.RemoveEntity(10);
+        main.enginesRoot.RemoveEntity(machine.gameObject.GetInstanceID());
         spin = blade.currentSpinRotation;
         Vector3 velocity = machine.rb.velocity;
         TestGame.RunFrames(1);

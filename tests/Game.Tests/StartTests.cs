@@ -9,12 +9,14 @@ using Xunit;
 public class StartTests
 {
     [Fact]
-    public void StartBuildsTheCompositionRootAndRunsFrames()
+    public void StartAddsItsEnginesAndBuildsTheSceneHoverMachines()
     {
-        Main main = TestGame.Start();
-        Assert.Same(main.container.Build<InputService>(), main.container.Build<InputService>());
-        TestGame.RunFrames(2);
-        Assert.NotNull(GameObject.Find("MainThreadCaller"));
+        Main main = TestGame.StartOnGround();
+        HoverMachineImplementor machine = TestGame.HoverMachine(0f, 0.5f);
+        Type[] engines = { typeof(OverheatEngine), typeof(PingContextFadeEngine), typeof(HealCubesBonusEngine), typeof(HoverEngine), typeof(HoverEffectsEngine) };
+        Assert.Equal(engines, main.enginesRoot._engines.ConvertAll(engine => engine.GetType()));
+        TestGame.RunFrames(50);
+        Assert.True(machine.transform.position.y > 1f);
     }
 
     [Fact]
@@ -53,11 +55,12 @@ public class StartTests
     [Fact]
     public void SetMachineModelGivesAStoredMachineANewModelAndThrowsForAnUnknownOne()
     {
+        Main main = TestGame.Start();
         MachineData machine = new MachineData();
         MachineModel oldModel = new MachineModel();
         machine.model = oldModel;
         MachineStore.machines[7u] = machine;
-        SetMachineModelRequest request = new SetMachineModelRequest();
+        SetMachineModelRequest request = main.container.Build<IServiceRequestFactory>().Create<SetMachineModelRequest>();
         request.Inject(7u);
         request.Execute();
         Assert.NotNull(machine.model);
