@@ -78,7 +78,8 @@ internal sealed class ChatClient : PhotonChatClientBase, IChatClient
                     bool isAdmin = (bool)eventData.Parameters[6];
                     bool isModerator = (bool)eventData.Parameters[12];
                     bool isDeveloper = (bool)eventData.Parameters[13];
-                    OnPrivateChatMessage(sender, senderId, isAdmin, isModerator, isDeveloper);
+                    string message = (string)eventData.Parameters[3];
+                    OnPrivateChatMessage(message, sender, senderId, isAdmin, isModerator, isDeveloper);
                     return;
                 }
             }
@@ -118,10 +119,11 @@ internal sealed class ChatClient : PhotonChatClientBase, IChatClient
         parameters.Add(1, channel);
         parameters.Add(2, user.GetName());
         parameters.Add(0, requestId.ToString());
-        // On send failure onFailed fires, but the callback below is still registered.
+        // On send failure onFailed fires and no callback is registered.
         if (!SendOperation(new OperationRequest { OperationCode = 2, Parameters = parameters }, false))
         {
             onFailed.Invoke(new Exception(StringTable.GetString(175668563) + GetServerAddress()));
+            return;
         }
         // Registered after the send, so the reply must not be handled before this line runs.
         _pendingCallbacks.Add(requestId.ToString(), returnCode => OnSendResult(returnCode, user, onSuccess, onError));
@@ -234,9 +236,9 @@ internal sealed class ChatClient : PhotonChatClientBase, IChatClient
         }
     }
 
-    private void OnPrivateChatMessage(string sender, string senderId, bool isAdmin, bool isModerator, bool isDeveloper)
+    private void OnPrivateChatMessage(string message, string sender, string senderId, bool isAdmin, bool isModerator, bool isDeveloper)
     {
-        PrivateChatMessage2 chatMessage = new PrivateChatMessage2(sender, senderId, isAdmin, isModerator, isDeveloper);
+        PrivateChatMessage2 chatMessage = new PrivateChatMessage2(sender, senderId, isAdmin, isModerator, isDeveloper, message);
         foreach (Svelto.DataStructures.WeakReference<IChatListener> reference in _listeners)
         {
             IChatListener listener = reference.Target;

@@ -51,9 +51,9 @@ sealed class HoverEngine : MultiNodesEngine<HoverNode, HoverSpawnNode>, IQueryab
     protected override void Add(HoverSpawnNode node)
     {
         var taskRoutine = TaskRunner.Instance.AllocateNewTaskRoutine();
-        // The secondary axis is used when camera controls are off, or when the owner is the local
-        // player.
-        bool usesSecondaryAxis = !PlayerInput.UsesCameraControls() || node.ownerComponent.IsLocalPlayer();
+        // The secondary axis is used when camera controls are off, or when the owner is not the
+        // local player.
+        bool usesSecondaryAxis = !PlayerInput.UsesCameraControls() || !node.ownerComponent.IsLocalPlayer();
         // bladeInfo must already hold its answer from the async request made in
         // OnDependenciesInjected. The context reads its settings here.
         var runtimeContext = new HoverContext(node, bladeInfo, usesSecondaryAxis, groupedNode.GetList(node.ID));

@@ -61,14 +61,16 @@ public sealed class ChatServer : PeerServer
         }
     }
 
-    /// <summary>Sends a private message event to the named user, if that user has a peer here.</summary>
-    public void SendPrivateMessage(string sender, string userName)
+    /// <summary>Sends a private message event with its text (3) to the named user, if that user has a peer here.</summary>
+    public void SendPrivateMessage(string sender, string userName, string message)
     {
         PhotonPeer from, to;
         _users.TryGetValue(sender, out from);
         if (_users.TryGetValue(userName, out to))
         {
-            to.Deliver(new EventData { Code = PrivateChatMessage, Parameters = Sender(sender, from) });
+            EventData privateMessage = new EventData { Code = PrivateChatMessage, Parameters = Sender(sender, from) };
+            privateMessage.Parameters.Add(3, message);
+            to.Deliver(privateMessage);
         }
     }
 

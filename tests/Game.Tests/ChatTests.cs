@@ -99,9 +99,10 @@ public class ChatTests
         Assert.Equal(new[] { ChatReasonCode.STR_CHAT_REASON_UNEXPECTED_ERROR }, errors);
         Assert.Empty(listener.received);
 
-        server.SendPrivateMessage("cy", "bo");
+        server.SendPrivateMessage("cy", "bo", "psst");
         TestGame.RunFrames(1);
-        Assert.Equal("cy", Assert.IsType<PrivateChatMessage2>(Assert.Single(listener.received)).sender);
+        PrivateChatMessage2 received = Assert.IsType<PrivateChatMessage2>(Assert.Single(listener.received));
+        Assert.Equal(("cy", "psst"), (received.sender, received.message));
 
         // A new server at the address: the client's next ping finds its server gone.
         ChatServer.Listen(Address);

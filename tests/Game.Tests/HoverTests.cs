@@ -97,10 +97,10 @@ public class HoverTests
         Main main = TestGame.StartOnGround();
         InputService input = main.container.Build<InputService>();
         input.cameraControls = true;
-        // The local player's machine keeps its body's axes.
+        // The local player's machine follows the camera; the others keep their bodies' axes.
         HoverMachineImplementor body = TestGame.HoverMachine(0f, Ride);
-        body.localPlayer = true;
         HoverMachineImplementor camera = TestGame.HoverMachine(10f, Ride);
+        camera.localPlayer = true;
         HoverMachineImplementor climber = TestGame.HoverMachine(20f, Ride);
         HoverMachineImplementor airborne = TestGame.HoverMachine(30f, 20f);
         foreach (HoverMachineImplementor machine in new[] { body, camera })
