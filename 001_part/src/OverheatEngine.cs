@@ -13,7 +13,7 @@ internal sealed class OverheatEngine : INodesEngine, ITickable, IQueryableNodeEn
 {
     /// <summary>
     /// Only one gauge is held; a later HeatGaugeNode replaces it, and Remove sets it to null, which
-    /// makes Tick throw while any weapon is active.
+    /// leaves weapons and fire events off the gauge until another one is added.
     /// </summary>
     private HeatGauge _heatGauge;
 
@@ -79,6 +79,10 @@ internal sealed class OverheatEngine : INodesEngine, ITickable, IQueryableNodeEn
 
     public void Tick(float deltaSec)
     {
+        if (_heatGauge == null)
+        {
+            return;
+        }
         FasterReadOnlyListCast<INode, WeaponNode> weaponNodes = nodesDB.QueryNodes<WeaponNode>();
         for (int i = 0; i < weaponNodes.Count; i++)
         {
@@ -107,7 +111,7 @@ internal sealed class OverheatEngine : INodesEngine, ITickable, IQueryableNodeEn
     {
         StunStatusNode stunNode;
         // Stunned or unknown nodes leave the gauge flag unchanged.
-        if (nodesDB.TryQueryNode<StunStatusNode>(nodeId, out stunNode) && !stunNode.ijr.stunned)
+        if (_heatGauge != null && nodesDB.TryQueryNode<StunStatusNode>(nodeId, out stunNode) && !stunNode.ijr.stunned)
         {
             _heatGauge.__n5b2724059d38e0909627f80a(value);
         }

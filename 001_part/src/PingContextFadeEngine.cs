@@ -37,11 +37,14 @@ internal sealed class PingContextFadeEngine : IEngine, ITickable
         else if (entityComponent is IMinimapController)
         {
             m_pingContextActiveComponent = entityComponent as IMinimapController;
+            m_canUpdate = m_isDisplayingCubeDestructionColourComponent != null;
         }
     }
 
     public void Remove(IComponent entityComponent)
     {
+        // Ticking stops until both components are there again.
+        m_canUpdate = false;
         if (entityComponent is FadeableView)
         {
             m_isDisplayingCubeDestructionColourComponent = null;

@@ -23,5 +23,16 @@ public class ViewFadeTests
         Assert.InRange(view.GetCurrentAlpha(), 0.01f, 0.99f);
         TestGame.RunFrames(60);
         Assert.Equal(1f, view.GetCurrentAlpha());
+
+        // Without either component the fade waits, and goes on once both are back.
+        main.minimapController.SetIsPingContextActive(true);
+        main.enginesRoot.RemoveComponent(view);
+        TestGame.RunFrames(1);
+        main.enginesRoot.AddComponent(view);
+        main.enginesRoot.RemoveComponent(main.minimapController);
+        TestGame.RunFrames(1);
+        main.enginesRoot.AddComponent(main.minimapController);
+        TestGame.RunFrames(71);
+        Assert.Equal(0f, view.GetCurrentAlpha());
     }
 }

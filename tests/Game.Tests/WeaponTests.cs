@@ -67,6 +67,17 @@ public class WeaponTests
         Fire(trigger, true, 0.5f, Main.PlayerWeaponEntityId);
         Assert.True(gauge.GetFlag());
 
+        // Without a gauge an active weapon and its fire events leave it alone until another is built.
+        main.playerWeapon.stunned = false;
+        main.enginesRoot.RemoveEntity(Main.HeatGaugeEntityId);
+        TestGame.RunFrames(1);
+        Fire(trigger, false, 2f, Main.PlayerWeaponEntityId);
+        Fire(trigger, true, 0.5f, Main.PlayerWeaponEntityId);
+        HeatGauge next = new HeatGauge(1f);
+        main.enginesRoot.BuildEntity(Main.HeatGaugeEntityId, new HeatGaugeEntityDescriptor(next));
+        TestGame.RunFrames(1);
+        Assert.Equal(0.99f, next.__nf688cbfb0447f93440dd1ee9(), 4);
+
         // A weapon that does not overheat is never subscribed; a removed one is unsubscribed.
         WeaponImplementor cold = new GameObject("Cold").AddComponent<WeaponImplementor>();
         cold.overheats = false;
@@ -75,7 +86,7 @@ public class WeaponTests
         main.enginesRoot.RemoveEntity(Main.PlayerWeaponEntityId);
         Fire(trigger, true, 0.5f, Main.PlayerWeaponEntityId);
         Assert.Equal(0f, cold.triggerState.__n1ee17263c970bbd773bcb60d());
-        Assert.Equal(1.5f, trigger.__n1ee17263c970bbd773bcb60d());
+        Assert.Equal(0.5f, trigger.__n1ee17263c970bbd773bcb60d());
     }
 
     const int TargetId = 5;
