@@ -20,6 +20,7 @@ internal sealed class HoverEffectsEngine : MultiNodesEngine<HoverNode2, HoverSpa
     private IEngineNodeDB _nodesDB;
     private StructGroupNodes<HoverNode2> _hoverNodes;
     private readonly Dictionary<int, ITaskRoutine> _hoverTasks = new Dictionary<int, ITaskRoutine>();
+    private readonly Dictionary<int, GameObject> _hoverObjects = new Dictionary<int, GameObject>();
     private Quaternion _bladeRotationOffset = Quaternion.Euler(new Vector3(-90f, 0f, 0f));
 
     [Inject]
@@ -47,17 +48,20 @@ internal sealed class HoverEffectsEngine : MultiNodesEngine<HoverNode2, HoverSpa
         task.SetEnumerator(UpdateHover(new HoverContext(node, hoverObject, _hoverNodes.GetList(node.ID))));
         task.Start();
         _hoverTasks.Add(node.ID, task);
+        _hoverObjects.Add(node.ID, hoverObject);
     }
 
     /// <summary>
     /// Throws if no task was started for this ID; the task is stopped before being dropped so it
-    /// stops touching the effect object.
+    /// stops touching the effect object, which is then destroyed.
     /// </summary>
     protected override void Remove(HoverSpawnNode node)
     {
         ITaskRoutine task = _hoverTasks[node.ID];
         task.Stop();
         _hoverTasks.Remove(node.ID);
+        Object.Destroy(_hoverObjects[node.ID]);
+        _hoverObjects.Remove(node.ID);
     }
 
     protected override void Add(HoverNode2 node)

@@ -428,7 +428,8 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
         GameObject weapon = ViewProvider.agxe(TargetType.Player, weaponId);
         // Particle renderers are collected again on every show, including inactive children,
         // unlike trails, which are taken only from active objects and only when enabled, so trails
-        // off before the fade stay off afterwards.
+        // off before the fade stay off afterwards; a fade out still in its first half keeps the
+        // trails that the fade in switched off.
         ParticleSystemRenderer[] particleRenderers = weapon.GetComponentsInChildren<ParticleSystemRenderer>(true);
         List<TrailRenderer> activeTrails = new List<TrailRenderer>();
         TrailRenderer[] trails = weapon.GetComponentsInChildren<TrailRenderer>();
@@ -442,7 +443,10 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
                 }
             }
         }
-        _trailRenderers[weaponId] = activeTrails;
+        if (state != FadeState.FadeOutFirstHalf)
+        {
+            _trailRenderers[weaponId] = activeTrails;
+        }
         _particleRenderers[weaponId] = particleRenderers;
         TaskRunner.Instance.Run(FadeInRoutine(firstHalfTime, secondHalfTime, duration * 0.5f, weaponId, onHalfway));
     }
@@ -466,7 +470,7 @@ internal sealed class WeaponTrailFader : IInitialize, IWaitForFrameworkDestructi
             {
                 firstHalfTime = 0f;
                 secondHalfTime -= _remainingTimes[weaponId];
-                _fadeStates[weaponId] = FadeState.FadeOutSecondHalf;
+                _fadeStates[weaponId] = FadeState.FadeOutFirstHalf;
             }
             TaskRunner.Instance.Run(FadeOutRoutine(firstHalfTime, secondHalfTime, duration * 0.5f, weaponId));
         }

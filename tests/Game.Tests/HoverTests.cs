@@ -194,10 +194,12 @@ public class HoverTests
         TestGame.RunFrames(1);
         Assert.Equal(Ride, blade.distanceToGround, 1);
         Assert.True(blade.currentSpinRotation > spin);
+        Assert.NotNull(GameObject.Find(StringTable.GetString(175705597) + "(Clone)"));
         main.enginesRoot.RemoveEntity(machine.gameObject.GetInstanceID());
         spin = blade.currentSpinRotation;
         Vector3 velocity = machine.rb.velocity;
         TestGame.RunFrames(1);
+        Assert.Null(GameObject.Find(StringTable.GetString(175705597) + "(Clone)"));
         Assert.Equal(spin, blade.currentSpinRotation);
         Assert.Equal(velocity.y + Fall, machine.rb.velocity.y, 4);
     }

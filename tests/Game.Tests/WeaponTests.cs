@@ -158,6 +158,14 @@ public class WeaponTests
         Assert.All(Effects(), Assert.True);
         Assert.Equal(1, GameObject.Find("Weapon").GetComponent<TrailRenderer>().clearCount);
         Assert.Equal(0f, materials[1].GetFloat(FloatName));
+
+        // A hide in the fade in's first half turns its effects back on.
+        Show(main, fade);
+        TestGame.RunFrames(5);
+        main.weaponTrailFader.HideWeapon(1f, WeaponId);
+        TestGame.RunFrames(1);
+        Assert.All(Effects(), Assert.True);
+        Assert.Same(a, materials[0].shader);
     }
 
     [Fact]
@@ -168,6 +176,11 @@ public class WeaponTests
         Shader b = materials[1].shader;
         Show(main, Shader.Find("fade"));
         TestGame.RunFrames(35);
+        // A show in the fade out's first half keeps the trails that the fade switched off.
+        main.weaponTrailFader.HideWeapon(1f, WeaponId);
+        TestGame.RunFrames(1);
+        Show(main, Shader.Find("fade"));
+        TestGame.RunFrames(1);
         main.container.Build<WeaponEventBus>().RaiseWeaponReset(TargetId);
         Assert.Same(b, materials[1].shader);
         Assert.All(Effects(), Assert.True);
